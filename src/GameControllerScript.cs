@@ -315,6 +315,7 @@ public class GameControllerScript : MonoBehaviour
 		MissionFailed = Resources.Load ("MissionFailed", typeof(Texture))as Texture;
 		MainMenu = Resources.Load ("menu 1" ,typeof(Texture))as Texture;
 		PauseText = Resources.Load ("PauseText" ,typeof(Texture))as Texture;
+		popupTex = Resources.Load ("popup" ,typeof(Texture))as Texture;
 
 
 
