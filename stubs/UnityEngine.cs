@@ -101,7 +101,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum KeyCode { Escape, Return, Space }
+	public enum KeyCode { Escape, Space }
 
 	public enum AndroidActivityIndicatorStyle { Large }
 
