@@ -5,6 +5,7 @@
 //                              a frame with its release
 //   key NAME                   one frame with KeyCode NAME down (Escape is the Android back button)
 //   set Class.field value      sets a public static field of the scripts
+//   get Class.field            prints a public static field of the scripts
 using System;
 using System.Globalization;
 using System.Reflection;
@@ -46,13 +47,20 @@ static class Program
 			else if (command == "set")
 			{
 				string[] nameAndValue = words[1].Split(' ', 2);
-				int dot = nameAndValue[0].LastIndexOf('.');
-				FieldInfo field = typeof(Program).Assembly.GetType(nameAndValue[0].Substring(0, dot)).GetField(nameAndValue[0].Substring(dot + 1), BindingFlags.Public | BindingFlags.Static);
+				FieldInfo field = StaticField(nameAndValue[0]);
 				field.SetValue(null, Convert.ChangeType(nameAndValue[1], field.FieldType, CultureInfo.InvariantCulture));
 			}
+			else if (command == "get")
+				Console.WriteLine(words[1] + " = " + StaticField(words[1]).GetValue(null));
 			else
 				Console.WriteLine("unknown command: " + line);
 		}
+	}
+
+	static FieldInfo StaticField(string name)
+	{
+		int dot = name.LastIndexOf('.');
+		return typeof(Program).Assembly.GetType(name.Substring(0, dot)).GetField(name.Substring(dot + 1), BindingFlags.Public | BindingFlags.Static);
 	}
 
 	// Level 0 is the main menu; level 1 the play level, with the scene's inspector values.

@@ -122,9 +122,9 @@ public class MainMenuUI : MonoBehaviour {
 		arrowButtonX = 0;
 		arrowButtonY = helpImageY + helpImageHeight / 2 - arrowButtonHeight / 2;
 
-		// Set to true on every Start, before any "Sound Status" is read. The toggle below later
-		// sets it to true when the status is "True" and false when it is "False".
-		isSoundOff = true;
+		// Follows the saved "Sound Status" as the toggle below does: true when it is "True",
+		// false otherwise.
+		isSoundOff = PlayerPrefs.GetString ("Sound Status") == "True";
 	}		
 	
 	// ================================================================
@@ -202,7 +202,7 @@ public class MainMenuUI : MonoBehaviour {
 										GUI.DrawTexture (new Rect (0, 0, Screen.height * .256f, Screen.height * .256f), texTryme);
 								// The texture is hidden only while the left button is held inside
 								// it. It reappears on the next call after release.
-								if (rectTryMe.Contains (Input.mousePosition) && Input.GetMouseButton (0) && istexTryMe)
+								if (rectTryMe.Contains (Input.mousePosition) && Input.GetMouseButton (0))
 										istexTryMe = false;
 								else
 										istexTryMe = true;

@@ -31,12 +31,13 @@ public class MainMenuTests
 	}
 
 	[Fact]
-	public void SoundButtonTogglesSoundStatus()
+	public void SoundButtonTogglesSoundStatusWhichTheSoundFlagFollowsAtStart()
 	{
-		string[] frames = Host.Run("click 1020 380\nframe\nclick 1020 380\n");
+		string[] frames = Host.Run("click 1020 380\nframe\nclick 1020 380\nclick 600 200\nget MainMenuUI.isSoundOff\n");
 		Assert.Contains("PlayerPrefs Sound Status = True", frames[2]);
 		Assert.Contains("Button soundOff 1", frames[3]);
 		Assert.Contains("PlayerPrefs Sound Status = False", frames[5]);
+		Assert.EndsWith("MainMenuUI.isSoundOff = False\n", frames[7]);
 	}
 
 	[Fact]
