@@ -11,7 +11,7 @@ public class HealthBarScript : MonoBehaviour
 	public Texture2D clockFG;
 	public float clockFGMaxWidth;	//the width of the health bar	
 	public float currentHealth;	
-	object startTime;	
+	float startTime;	
 	private int btnHealthX;
 	private int btnHealthY;
 	private int btnHealthWidth;
