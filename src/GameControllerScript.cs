@@ -45,7 +45,7 @@ public class GameControllerScript : MonoBehaviour
 	public static int maxHealth = 100;
 	[System.NonSerialized]
 	public static int cannonRocket = 40;
-	private bool isGameOver1 = true;
+	private bool isXpUnsaved = true;
 	public bool pauseAd = true;	
 	public GUISkin guiSkin;
 	public GUIStyle objectiveFont;
@@ -276,7 +276,7 @@ public class GameControllerScript : MonoBehaviour
 						isPause = false;
 
 						//Getting PlayerPrefernces Value
-						if (isGameOver1) {
+						if (isXpUnsaved) {
 								// The "over" preference is written once per level.
 								if (over) {
 										PlayerPrefs.SetInt ("over", 1);
@@ -335,7 +335,7 @@ public class GameControllerScript : MonoBehaviour
 		PlayerPrefs.SetInt ("XPPoint", currEarnPoint);
 		//get value from prefs
 		currEarnPoint = PlayerPrefs.GetInt ("XPPoint");
-		isGameOver1 = false;
+		isXpUnsaved = false;
 		xpEarn = currEarnPoint;
 	}
 
